@@ -104,7 +104,7 @@ public class PopUpScript : MonoBehaviour
 						//Troll page btn only
 						else if (btnType == 4)
 						{
-						AppController.PlayForFeed = true;
+						AppController.PlayFake = true;
 						AppController.DontShow = true;
 						//50% chance
 						if(Random.value < 0.5f)

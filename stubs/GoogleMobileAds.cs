@@ -1,0 +1,71 @@
+// Stand-in for the Google Mobile Ads (AdMob) plug-in: no ads are fetched or drawn; each ad says on
+// standard output when it is loaded, shown, hidden or destroyed.
+using System;
+
+namespace GoogleMobileAds.Api
+{
+	public class AdFailedToLoadEventArgs : EventArgs
+	{
+		public string Message;
+	}
+
+	public class AdRequest
+	{
+		public class Builder
+		{
+			public Builder AddTestDevice(string deviceId) => this;
+			public AdRequest Build() => new AdRequest();
+		}
+	}
+
+	public class AdSize
+	{
+		public static AdSize SmartBanner = new AdSize();
+	}
+
+	public enum AdPosition { Bottom }
+
+	public class Ad
+	{
+		public event EventHandler OnAdLoaded, OnAdOpening, OnAdClosed, OnAdLeavingApplication;
+		public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+		protected bool loaded;
+
+		public void LoadAd(AdRequest request)
+		{
+			loaded = true;
+			Say("loaded");
+			OnAdLoaded?.Invoke(this, EventArgs.Empty);
+		}
+
+		protected void Open() => OnAdOpening?.Invoke(this, EventArgs.Empty);
+		protected void Say(string what) => Console.WriteLine("AdMob " + GetType().Name + " " + what);
+	}
+
+	public class BannerView : Ad
+	{
+		public BannerView(string adUnitId, AdSize adSize, AdPosition position)
+		{
+		}
+
+		public void Show() => Say("shown");
+		public void Hide() => Say("hidden");
+		public void Destroy() => Say("destroyed");
+	}
+
+	public class InterstitialAd : Ad
+	{
+		public InterstitialAd(string adUnitId)
+		{
+		}
+
+		public bool IsLoaded() => loaded;
+
+		public void Show()
+		{
+			loaded = false;
+			Say("shown");
+			Open();
+		}
+	}
+}
