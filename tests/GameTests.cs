@@ -6,6 +6,7 @@ using System.Reflection.Emit;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Game;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -36,11 +37,11 @@ public class GameTests
 		Game.Start();
 	}
 
-	static void Tap(string name) => Game.Tap(name);
-	static void Wait(float seconds) => Game.Wait(seconds);
 	static bool Shown(string name) => GameObject.Find(name) != null;
 	static int CountShown(string name, int count) => Enumerable.Range(0, count).Count(i => Shown(name + i));
 	string[] Lines(string start) => output.ToString().Split('\n').Select(l => l.Trim()).Where(l => l.StartsWith(start)).ToArray();
+	// What each line of an ad stand-in says happened: "AdMob BannerView shown" gives "shown".
+	string[] Events(string ad) => Lines(ad).Select(l => l.Split(' ')[2]).ToArray();
 
 	[Fact]
 	public void StartRestoresSavedProgressPlaysMusicAndClicks()
@@ -227,7 +228,7 @@ public class GameTests
 		Wait(0.1f);
 		Application.LoadLevel(3);
 		Wait(3);
-		Assert.Equal(new[] { "loaded", "shown", "shown", "hidden", "shown" }, Lines("AdMob BannerView").Select(l => l.Split(' ')[2]));
+		Assert.Equal(new[] { "loaded", "shown", "shown", "hidden", "shown" }, Events("AdMob BannerView"));
 	}
 
 	[Fact]
@@ -235,7 +236,7 @@ public class GameTests
 	{
 		Start();
 		Wait(5.5f);
-		Assert.Equal(new[] { "loaded", "shown", "loaded" }, Lines("AdMob InterstitialAd").Select(l => l.Split(' ')[2]));
+		Assert.Equal(new[] { "loaded", "shown", "loaded" }, Events("AdMob InterstitialAd"));
 	}
 
 	[Fact]
@@ -244,7 +245,7 @@ public class GameTests
 		Start();
 		Application.LoadLevel(3);
 		Wait(0.1f);
-		Assert.Equal(new[] { "cached", "shown", "cached" }, Lines("Chartboost interstitial").Select(l => l.Split(' ')[2]));
+		Assert.Equal(new[] { "cached", "shown", "cached" }, Events("Chartboost interstitial"));
 	}
 
 	[Fact]
@@ -253,7 +254,7 @@ public class GameTests
 		Start();
 		Application.LoadLevel(5);
 		Wait(0.1f);
-		Assert.Equal(new[] { "ready", "shown", "ready" }, Lines("AdColony video").Select(l => l.Split(' ')[2]));
+		Assert.Equal(new[] { "ready", "shown", "ready" }, Events("AdColony video"));
 	}
 
 	[Fact]
@@ -284,7 +285,7 @@ public class GameTests
 		Wait(0.1f);
 		Application.LoadLevel(4);
 		Wait(0.1f);
-		Assert.Equal(new[] { "loaded", "shown", "destroyed" }, Lines("AdMob BannerView").Select(l => l.Split(' ')[2]));
+		Assert.Equal(new[] { "loaded", "shown", "destroyed" }, Events("AdMob BannerView"));
 		Assert.Empty(Lines("AdMob InterstitialAd shown").Concat(Lines("Chartboost interstitial shown")).Concat(Lines("AdColony video shown")));
 	}
 }
