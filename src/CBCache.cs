@@ -27,6 +27,7 @@ public class CBCache : MonoBehaviour
 						// frame.
 						if (AppController.ShowCB && AdsCached) {
 								Chartboost.showInterstitial (CBLocation.Default);
+								AdsCached = false;
 								AppController.ShowCB = false;
 								AppController.CacheCB = true;
 						}

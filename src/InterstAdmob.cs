@@ -60,7 +60,9 @@ public class InterstAdmob : MonoBehaviour
 		#else
 		string adUnitId ="";
 		#endif
-		// Initialize an InterstitialAd.
+		// Release the previous InterstitialAd, then initialize a new one.
+		if (interstitial != null)
+			interstitial.Destroy();
 		interstitial = new InterstitialAd(adUnitId);
 		// Register for ad events.
 			interstitial.OnAdLoaded += HandleInterstitialLoaded;
@@ -103,6 +105,7 @@ public class InterstAdmob : MonoBehaviour
 	{
 		MonoBehaviour.print("HandleInterstitialFailedToLoad event received with message: "
 		                    + args.Message);
+		AdmobTime = true;
 	}
 
 	public void HandleInterstitialOpened(object sender, System.EventArgs args)

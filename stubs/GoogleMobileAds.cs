@@ -1,5 +1,5 @@
 // Stand-in for the Google Mobile Ads (AdMob) plug-in: no ads are fetched or drawn; each ad says on
-// standard output when it is loaded, shown, hidden or destroyed.
+// standard output when it is loaded, fails to load (while Offline), shown, hidden or destroyed.
 using System;
 
 namespace GoogleMobileAds.Api
@@ -30,13 +30,23 @@ namespace GoogleMobileAds.Api
 		public event EventHandler OnAdLoaded, OnAdOpening, OnAdClosed, OnAdLeavingApplication;
 		public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
 		protected bool loaded;
+		// While set, as with no network, every load fails.
+		public static bool Offline;
 
 		public void LoadAd(AdRequest request)
 		{
+			if (Offline)
+			{
+				Say("failed");
+				OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs { Message = "Network Error" });
+				return;
+			}
 			loaded = true;
 			Say("loaded");
 			OnAdLoaded?.Invoke(this, EventArgs.Empty);
 		}
+
+		public void Destroy() => Say("destroyed");
 
 		protected void Open() => OnAdOpening?.Invoke(this, EventArgs.Empty);
 		protected void Say(string what) => Console.WriteLine("AdMob " + GetType().Name + " " + what);
@@ -50,7 +60,6 @@ namespace GoogleMobileAds.Api
 
 		public void Show() => Say("shown");
 		public void Hide() => Say("hidden");
-		public void Destroy() => Say("destroyed");
 	}
 
 	public class InterstitialAd : Ad

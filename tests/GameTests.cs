@@ -236,7 +236,17 @@ public class GameTests
 	{
 		Start();
 		Wait(5.5f);
-		Assert.Equal(new[] { "loaded", "shown", "loaded" }, Events("AdMob InterstitialAd"));
+		Assert.Equal(new[] { "loaded", "shown", "destroyed", "loaded" }, Events("AdMob InterstitialAd"));
+	}
+
+	[Fact]
+	public void InterstitialIsRequestedAgainAfterAFailedLoad()
+	{
+		Start(() => GoogleMobileAds.Api.Ad.Offline = true);
+		Wait(5.5f);
+		GoogleMobileAds.Api.Ad.Offline = false;
+		Wait(5.5f);
+		Assert.Equal(new[] { "failed", "destroyed", "failed", "destroyed", "loaded", "shown" }, Events("AdMob InterstitialAd"));
 	}
 
 	[Fact]
