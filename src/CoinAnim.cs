@@ -10,8 +10,8 @@ public class CoinAnim : MonoBehaviour
 	void AnimEnd()
 	{
 		if (AppController.isMusic) {
-			AudioSource cointing = GetComponent<AudioSource> ();
-			cointing.Play ();
+			AudioSource coinSound = GetComponent<AudioSource> ();
+			coinSound.Play ();
 		}
 		// Each coin animation pays 2 coins and saves the balance at once.
 		AppController.Coins += 2;
