@@ -7,7 +7,7 @@ public class InterstAdmob : MonoBehaviour
 	public static InterstitialAd interstitial;
 	private float CurTime;
 	private bool AdmobTime = true;
-	private float TimeToShowAdd =5.0f;
+	private float TimeToRequestAd =5.0f;
 	void Awake()
 	{
 
@@ -38,7 +38,7 @@ public class InterstAdmob : MonoBehaviour
 
 		if (AdmobTime) 
 		{
-			if(CurTime>TimeToShowAdd)
+			if(CurTime>TimeToRequestAd)
 			{
 				AdmobTime = false;
 				AppController.InterstitialCall = true;
